@@ -132,9 +132,7 @@ public class GamePlay : MonoBehaviour {
 		}
 		
 		if (collide.gameObject.tag == "hstop2") {
-			// This sets isEnter, so every officer walks toward target, though only Officers[1]
-			// plays the walk animation.
-			isEnter = true;
+			isEnterSam = true;
 			PlayerPrefs.SetInt ("paused", 1);
 			Officers[1].GetComponent<Animation>().Play("Move_Walk225");
 			yield return new WaitForSeconds (wait);

@@ -53,6 +53,7 @@ public class GamePlayTests {
 
 	[Theory]
 	[InlineData ("hstop1", 0)]
+	[InlineData ("hstop2", 1)]
 	[InlineData ("sam", 1)]
 	[InlineData ("hstop3", 2)]
 	[InlineData ("hstop4", 3)]
